@@ -42,9 +42,8 @@ namespace SilverlightApplication1 {
         }
 
         private void button1_Click(object sender, RoutedEventArgs e) {
-            var newSource = SampleVM.Where(b => b.Name.IndexOf("11") > -1);
             SampleTreeView.ItemsSource = null;
-            SampleTreeView.ItemsSource = newSource;
+            SampleTreeView.ItemsSource = SampleVM.Where(b => b.Name.IndexOf("11") > -1);
         }
     }
 }
